@@ -524,8 +524,9 @@ public class GameManager : MonoBehaviour
 						// then, the vehicle has been stopped and its controls hidden.
 						Invoke ("LevelComplet", 2);
 						// The unlock count rises only when this is the highest level unlocked so
-						// far, so replaying an earlier level does not unlock another.
-						if (CurrentLevel >= PlayerPrefs.GetInt ("TotalUnlockedlevels")) {
+						// far, so replaying an earlier level does not unlock another, and never
+						// past the last level, 15.
+						if (CurrentLevel >= PlayerPrefs.GetInt ("TotalUnlockedlevels") && PlayerPrefs.GetInt ("TotalUnlockedlevels") < 15) {
 								PlayerPrefs.SetInt ("TotalUnlockedlevels", PlayerPrefs.GetInt ("TotalUnlockedlevels") + 1);
 						}
 				}

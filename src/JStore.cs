@@ -27,6 +27,7 @@ public class JStore : MonoBehaviour
 
         var key = "YOUR_GOOGLE_PLAY_LICENSE_KEY";
         GoogleIAB.init(key);
+        GoogleIAB.queryInventory(new string[] { "com.daldalor.beachicecreamdelivery2.noads", "com.daldalor.beachicecreamdelivery2.cash5k", "com.daldalor.beachicecreamdelivery2.cash10k", "com.daldalor.beachicecreamdelivery2.cash20k", "com.daldalor.beachicecreamdelivery2.unlockalllevels", "com.daldalor.beachicecreamdelivery2.unlockallvehicles" });
 
         GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
         GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;

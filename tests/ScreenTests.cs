@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Prime31;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,17 @@ public class ScreenTests
         s.Do("tap btn2", "tap btn3", "wait 0.1");
         Assert.Equal(2, s.Count("answered unpaid"));
         Assert.Equal(0, PlayerPrefs.GetInt("TotalMoney"));
+    }
+
+    [Fact]
+    public void StoreRestoresAnOwnedPurchaseWhenItOpens()
+    {
+        var s = new Session();
+        s.Do("load Store", "tap btn6");
+        GoogleIAB.owned.Add(s.Asked());
+        s.Do("load Store", "wait 0.1");
+        Assert.Equal(15, PlayerPrefs.GetInt("TotalUnlockedlevels"));
+        Assert.DoesNotContain("btn6 ", s.Do("show"));
     }
 
     [Fact]
