@@ -56,6 +56,35 @@ public class ScreenTests
     }
 
     [Fact]
+    public void PaidCashPacksAddTheirCash()
+    {
+        var s = new Session();
+        s.Do("pref TotalMoney 1", "load Store");
+        foreach (var button in new[] { "btn2", "btn3", "btn4" })
+        {
+            s.Do("tap " + button);
+            GoogleIABManager.purchaseSucceededEvent(new GooglePurchase { productId = s.Asked() });
+        }
+        Assert.Equal(35001, PlayerPrefs.GetInt("TotalMoney"));
+    }
+
+    [Fact]
+    public void PaidUnlocksGrantAndHideTheirButtons()
+    {
+        var s = new Session();
+        s.Do("load Store");
+        foreach (var button in new[] { "btn1", "btn5", "btn6" })
+        {
+            s.Do("tap " + button);
+            GoogleIABManager.purchaseSucceededEvent(new GooglePurchase { productId = s.Asked() });
+        }
+        Assert.Equal("true", PlayerPrefs.GetString(gameConfigs.NoAdsDone));
+        Assert.Equal(15, PlayerPrefs.GetInt("TotalUnlockedlevels"));
+        Assert.Equal(5, PlayerPrefs.GetInt("CycleStatus"));
+        Assert.Equal(new[] { "btn2", "btn3", "btn4" }, Object.FindObjectsOfType<GUITexture>().Select(t => t.gameObject.name));
+    }
+
+    [Fact]
     public void StoreRestoresAnOwnedPurchaseWhenItOpens()
     {
         var s = new Session();
