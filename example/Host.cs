@@ -19,7 +19,7 @@ public class Host
     public Host()
     {
         Application.Boot(Scenes, Build);
-        Frame(false);
+        Frame();
     }
 
     public static void Main()
@@ -41,7 +41,7 @@ public class Host
                 case "tap 2": return Tap(w[1]);
                 case "wait 2":
                     for (int i = (int)Math.Round(float.Parse(w[1], CultureInfo.InvariantCulture) / FrameLength); i > 0; i--)
-                        Frame(false);
+                        Frame();
                     return "";
                 case "show 1": return Show();
                 case "prefs 1": return string.Concat(PlayerPrefs.All.Select(p => p.Key + " = " + p.Value + "\n"));
@@ -61,7 +61,7 @@ public class Host
                     return "";
                 case "load 2":
                     Application.LoadLevel(w[1]);
-                    Frame(false);
+                    Frame();
                     return "";
             }
         }
@@ -72,9 +72,9 @@ public class Host
         return "unknown command: " + line + "\n";
     }
 
-    void Frame(bool held)
+    void Frame()
     {
-        Application.Frame(FrameLength, Input.mousePosition, held);
+        Application.Frame(FrameLength, Input.mousePosition, false);
     }
 
     // Presses the mouse at the centre of the object's GUITexture and releases it on the next frame.
