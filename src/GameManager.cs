@@ -375,9 +375,10 @@ public class GameManager : MonoBehaviour
 								Time.timeScale = 1;
 								Application.LoadLevel (Application.loadedLevelName);
 						}
-						// Resume restores time and sends the pause buttons back below the screen,
-						// ready to slide in again on the next pause.
+						// Resume cancels a pause still waiting on its slide, restores time and sends
+						// the pause buttons back below the screen, ready to slide in again on the next pause.
 						if (PResume.GetScreenRect ().Contains (Input.mousePosition) && PParent.activeInHierarchy) {
+								CancelInvoke ("CallThePause");
 								Time.timeScale = 1;
 								inGameHUD.SetActive (true);
 								iTween.MoveTo (PHome.gameObject, iTween.Hash ("x", .43, "y", -.4, "time", 0.1f, "easetype", iTween.EaseType.spring));

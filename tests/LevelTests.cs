@@ -58,6 +58,9 @@ public class LevelTests
         s.Do("tap PResume", "wait 2");
         Assert.Equal(1, Time.timeScale);
         Assert.True(Manager().ColdLevel < cold);
+        // Resumed before the slide ends: the pause still waiting is called off.
+        s.Do("tap PauseHUD", "wait 0.2", "tap PResume", "wait 1");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -182,12 +182,17 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Time.Later(time, this, () => Call(methodName));
+            Time.Later(time, this, () => Call(methodName), -1, methodName);
         }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            Time.Later(time, this, () => Call(methodName), repeatRate);
+            Time.Later(time, this, () => Call(methodName), repeatRate, methodName);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Time.Cancel(this, methodName);
         }
 
         // Calls the script's own method of that name; an exception is logged and the frame goes on,

@@ -46,6 +46,7 @@ namespace UnityEngine
         {
             public float due, repeat;
             public MonoBehaviour owner;
+            public string method;
             public Action run;
         }
 
@@ -55,9 +56,14 @@ namespace UnityEngine
         // The scaled clock: it stands still while timeScale is 0.
         internal static float clock;
 
-        internal static void Later(float delay, MonoBehaviour owner, Action run, float repeat = -1)
+        internal static void Later(float delay, MonoBehaviour owner, Action run, float repeat = -1, string method = null)
         {
-            timers.Add(new Timer { due = clock + delay, repeat = repeat, owner = owner, run = run });
+            timers.Add(new Timer { due = clock + delay, repeat = repeat, owner = owner, run = run, method = method });
+        }
+
+        internal static void Cancel(MonoBehaviour owner, string method)
+        {
+            timers.RemoveAll(t => t.owner == owner && t.method == method);
         }
 
         internal static void Reset()
