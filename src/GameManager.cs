@@ -197,7 +197,7 @@ public class GameManager : MonoBehaviour
 		LCTotalSales=GameObject.Find("LCTotalSales").guiText;
 
 		GuiTextureSizer(LCNext,196,48);
-		GuiTextureSizer(LCBG,1280,800);
+		GuiTextureSizer(LCBG,buildTexPageWidth,buildTexPageHeight);
 		GuiTextureSizer(LCHome,94,86);
 		GuiTextureSizer(LCStore,94,86);
 		GuiTextureSizer(LCmGames,94,86);
@@ -231,7 +231,7 @@ public class GameManager : MonoBehaviour
 		LFTotalSales=GameObject.Find("LFTotalSales").guiText;
 
 		GuiTextureSizer(LFRetry,160,48);
-		GuiTextureSizer(LFBG,1280,800);
+		GuiTextureSizer(LFBG,buildTexPageWidth,buildTexPageHeight);
 		GuiTextureSizer(LFHome,94,86);
 		GuiTextureSizer(LFStore,64,64);
 		GuiTextureSizer(LFmGames,94,86);
@@ -320,7 +320,7 @@ public class GameManager : MonoBehaviour
 						HelpBG = GameObject.Find ("Help").guiTexture;
 						StartBtn = GameObject.Find ("Start").guiTexture;
 
-						GuiTextureSizer (HelpBG, 1280, 800);
+						GuiTextureSizer (HelpBG, buildTexPageWidth, buildTexPageHeight);
 						GuiTextureSizer (StartBtn, 192, 80);
 				}
 
