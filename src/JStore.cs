@@ -150,11 +150,11 @@ public class JStore : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0) && WebViewTest.ismoreGamesShowing == false)
         {
-            MovingControls(Input.mousePosition);
+            StoreBtnClick(Input.mousePosition);
         }
     }
 
-    void MovingControls(Vector2 position)
+    void StoreBtnClick(Vector2 position)
     {
 
         if (btn1.GetScreenRect().Contains(position) && onTimeclick == false)
